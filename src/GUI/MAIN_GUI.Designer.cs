@@ -58,6 +58,7 @@ namespace FtpTest
             this.copyLogToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.saveLogToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.openApplicationLoccationToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.aboutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.panel8 = new System.Windows.Forms.Panel();
             this.panel1 = new System.Windows.Forms.Panel();
             this.panel2 = new System.Windows.Forms.Panel();
@@ -354,7 +355,8 @@ namespace FtpTest
             this.forceUpgradingToolStripMenuItem,
             this.copyLogToolStripMenuItem,
             this.saveLogToolStripMenuItem,
-            this.openApplicationLoccationToolStripMenuItem});
+            this.openApplicationLoccationToolStripMenuItem,
+            this.aboutToolStripMenuItem});
             this.contextMenuStrip1.Name = "contextMenuStrip1";
             this.contextMenuStrip1.Size = new System.Drawing.Size(213, 136);
             // 
@@ -395,6 +397,13 @@ namespace FtpTest
             this.openApplicationLoccationToolStripMenuItem.Text = "Open Config File Location";
             this.openApplicationLoccationToolStripMenuItem.Visible = false;
             this.openApplicationLoccationToolStripMenuItem.Click += new System.EventHandler(this.openApplicationLoccationToolStripMenuItem_Click);
+            // 
+            // aboutToolStripMenuItem
+            // 
+            this.aboutToolStripMenuItem.Name = "aboutToolStripMenuItem";
+            this.aboutToolStripMenuItem.Size = new System.Drawing.Size(212, 22);
+            this.aboutToolStripMenuItem.Text = "About";
+            this.aboutToolStripMenuItem.Click += new System.EventHandler(this.aboutToolStripMenuItem_Click);
             // 
             // panel8
             // 
@@ -597,6 +606,7 @@ namespace FtpTest
         private System.Windows.Forms.Panel panel3;
         private System.Windows.Forms.ToolStripMenuItem copyLogToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem openApplicationLoccationToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem aboutToolStripMenuItem;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.PictureBox pictureBox1;
         private System.Windows.Forms.DataGridViewTextBoxColumn MACAddress;
