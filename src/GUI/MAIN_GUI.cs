@@ -84,6 +84,10 @@ namespace FtpTest
                 {
                     copyWebFileToDir();
                 }
+                string sBroadcast;
+                MyFunctions.iniRead("NetworkInterface", "BROADCAST", out sBroadcast);
+                if (sBroadcast != "")
+                    FtpUdp.sBroadcastAddress = sBroadcast;
 
                 updateNetworkInterfaces();
                 Application.DoEvents();

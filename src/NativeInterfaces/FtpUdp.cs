@@ -68,6 +68,7 @@ public class FtpUdp
     public static bool messageReceived = false;
     private static uint transXid = 0x1234;
     private static byte[] receiveBytes;
+    public static String sBroadcastAddress = "255.255.255.255";
 
     public static FtpBoardInfo sendIdentifyRequest(String localIP, uint transid)
 	{
@@ -131,7 +132,7 @@ public class FtpUdp
 
 			// send message to LAN
 			Byte[] bytes = NetIdentPacketToBytesArray(pkt);
-			udp.Send(bytes, bytes.Length, "255.255.255.255", 25383);
+			udp.Send(bytes, bytes.Length, sBroadcastAddress, 25383);
 
 			// wait for reply - using and asynchronous receive callback 
 
