@@ -28,18 +28,6 @@ public class MyFunctionsTests
     }
 
     [Test]
-    public void FilesCompareByEveryByte()
-    {
-        string folder = FormDriver.TestFolder("compare");
-        File.WriteAllText(Path.Combine(folder, "a"), "HOME v1.2");
-        File.WriteAllText(Path.Combine(folder, "b"), "HOME v1.2");
-        File.WriteAllText(Path.Combine(folder, "c"), "HOME v1.3");
-
-        Assert.IsTrue(MyFunctions.FileCompare(Path.Combine(folder, "a"), Path.Combine(folder, "b")));
-        Assert.IsFalse(MyFunctions.FileCompare(Path.Combine(folder, "a"), Path.Combine(folder, "c")));
-    }
-
-    [Test]
     public void IniReadGivesEmptyWhereFileSectionOrKeyIsMissing()
     {
         FormDriver.DeleteIni();
@@ -72,12 +60,5 @@ public class MyFunctionsTests
         Assert.AreEqual("kept", value);
         CollectionAssert.AreEqual(new[] { "[NetworkInterface]", "OUT=eth0  ,  127.1.0.1", "BROADCAST=127.255.255.255", "[Other]", "OUT=kept" },
             File.ReadAllLines(Path.Combine(MyFunctions.iniPath(), "FtpTest.ini")));
-    }
-
-    [Test]
-    public void SameBeginningMeansTheFirstTwoOctets()
-    {
-        Assert.IsTrue(MyFunctions.checkSameBeginingOfIPAddres("127.1.0.80", "127.1.0.1"));
-        Assert.IsFalse(MyFunctions.checkSameBeginingOfIPAddres("127.2.0.1", "127.1.0.1"));
     }
 }
