@@ -52,19 +52,7 @@ public static class MyFunctions
         return Path.Combine(iniPath(), Application.ProductName + ".ini");
     }
 
-    private static bool isSection(string line)
-    {
-        line = line.Trim();
-        return line.StartsWith("[") && line.EndsWith("]");
-    }
-
-    private static bool isKey(string line, string key)
-    {
-        int equal = line.IndexOf('=');
-        return equal > 0 && string.Equals(line.Substring(0, equal).Trim(), key, StringComparison.OrdinalIgnoreCase);
-    }
-
-    // Index of the "key=value" line inside [section], or -1; sectionEnd is where the key would be added
+    // Index of the "key=value" line inside [section], or -1; sectionEnd is where the key would be added (-1 without the section)
     //
     private static int findKey(List<string> lines, string section, string key, out int sectionEnd)
     {
@@ -72,19 +60,13 @@ public static class MyFunctions
         bool inSection = false;
         for (int i = 0; i < lines.Count; i++)
         {
-            if (isSection(lines[i]))
-            {
-                inSection = string.Equals(lines[i].Trim(), "[" + section + "]", StringComparison.OrdinalIgnoreCase);
-                if (inSection)
-                    sectionEnd = i + 1;
-            }
-            else if (inSection)
-            {
-                if (isKey(lines[i], key))
-                    return i;
-                if (lines[i].Trim().Length > 0)
-                    sectionEnd = i + 1;
-            }
+            string line = lines[i].Trim();
+            if (line.StartsWith("[") && line.EndsWith("]"))
+                inSection = string.Equals(line, "[" + section + "]", StringComparison.OrdinalIgnoreCase);
+            else if (inSection && line.Contains("=") && string.Equals(line.Split('=')[0].Trim(), key, StringComparison.OrdinalIgnoreCase))
+                return i;
+            if (inSection && line.Length > 0)
+                sectionEnd = i + 1;
         }
         return -1;
     }
