@@ -1,5 +1,7 @@
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using NUnit.Framework;
 using FtpTest;
@@ -29,6 +31,25 @@ public class FormTests
             Assert.AreEqual(eth0, nics.Text);
             Assert.IsTrue(FormDriver.Get<Button>(form, "btnSearch").Enabled);
         }
+    }
+
+    [Test]
+    public void FirstStartMovesThePortalFilesBesideTheExeIntoWebFiles()
+    {
+        string folder = FormDriver.TestFolder("first-start");
+        foreach (string file in new[] { "FtpTest.exe", "IPAddressControlLib.dll" })
+            File.Copy(Path.Combine(TestContext.CurrentContext.TestDirectory, file), Path.Combine(folder, file));
+        File.WriteAllText(Path.Combine(folder, "_VERSION.TXT"), "BRIDEVIK-COM v1.2\r\n");
+
+        ProcessStartInfo start = new ProcessStartInfo("mono", "FtpTest.exe") { WorkingDirectory = folder, UseShellExecute = false };
+        using (Process program = Process.Start(start))
+        {
+            for (int i = 0; i < 300 && !File.Exists(Path.Combine(folder, "WEB_Files", "_VERSION.TXT")); i++)
+                Thread.Sleep(100);
+            program.Kill();
+        }
+        CollectionAssert.AreEquivalent(new[] { "FtpTest.exe", "IPAddressControlLib.dll" }, Directory.GetFiles(folder).Select(Path.GetFileName));
+        Assert.AreEqual("BRIDEVIK-COM v1.2\r\n", File.ReadAllText(Path.Combine(folder, "WEB_Files", "_VERSION.TXT")));
     }
 
     [Test]
