@@ -104,7 +104,6 @@ public class DeviceTests
     [Test]
     public void UpgradeOfAnEqualOrNewerPortalAsksOrIsDenied()
     {
-        Select(form, "127.1.0.64");
         File.WriteAllText(bridevik.PubFile("_VERSION.TXT"), "BRIDEVIK-COM v1.1\r\n");
         using (ModalAnswers answers = new ModalAnswers(DialogResult.No))
         {
