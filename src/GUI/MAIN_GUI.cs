@@ -335,6 +335,7 @@ namespace FtpTest
             FileStream sourceStream = new FileStream(localFName, FileMode.Open, FileAccess.Read);
             byte[] fileContents = new byte[sourceStream.Length];
             sourceStream.Read(fileContents, 0, (int)sourceStream.Length);
+            sourceStream.Close();
             upGradeWeb.ContentLength = fileContents.Length;
 
             // Request the bytes to the file
@@ -374,7 +375,6 @@ namespace FtpTest
             try
             {
                 numFilesUploaded++;
-                System.Net.Dns.EndGetHostEntry(ar);
             }
             catch (Exception)
             {
@@ -392,24 +392,25 @@ namespace FtpTest
             try
             {
 
-                FtpWebResponse response = (FtpWebResponse)request.GetResponse();
-                Stream responseStream = response.GetResponseStream();
-                string fileName = Path.GetFileName(fname);
-                using (FileStream fs = new FileStream(fname, FileMode.Create))
+                using (FtpWebResponse response = (FtpWebResponse)request.GetResponse())
                 {
-                    int bufferSize = 2096;
-                    int readCount;
-                    byte[] buffer = new byte[bufferSize];
-
-                    readCount = responseStream.Read(buffer, 0, bufferSize);
-                    while (readCount > 0)
+                    Stream responseStream = response.GetResponseStream();
+                    string fileName = Path.GetFileName(fname);
+                    using (FileStream fs = new FileStream(fname, FileMode.Create))
                     {
-                        fs.Write(buffer, 0, readCount);
+                        int bufferSize = 2096;
+                        int readCount;
+                        byte[] buffer = new byte[bufferSize];
+
                         readCount = responseStream.Read(buffer, 0, bufferSize);
+                        while (readCount > 0)
+                        {
+                            fs.Write(buffer, 0, readCount);
+                            readCount = responseStream.Read(buffer, 0, bufferSize);
+                        }
+                        fs.Close();
                     }
-                    fs.Close();
                 }
-                response.Close();
                 bRes = true;
             }
             catch (WebException)
@@ -736,11 +737,11 @@ namespace FtpTest
                                 {
                                     sIndex = count;
                                 }
+                                count++;
                                 System.Windows.Forms.Application.DoEvents();
                                 break;
                             }
                         }
-                        count++;
                     }
                 }
 
@@ -1024,11 +1025,12 @@ namespace FtpTest
                 request.Method = WebRequestMethods.Ftp.DownloadFile;
                 request.UseBinary = true;
                 request.Credentials = new NetworkCredential(UserId, Password);
-                FtpWebResponse response = (FtpWebResponse)request.GetResponse();
-                Stream responseStream = response.GetResponseStream();
-                StreamReader reader = new StreamReader(responseStream);
-                string reString = reader.ReadToEnd();
-                return reString;
+                using (FtpWebResponse response = (FtpWebResponse)request.GetResponse())
+                using (StreamReader reader = new StreamReader(response.GetResponseStream()))
+                {
+                    string reString = reader.ReadToEnd();
+                    return reString;
+                }
             }
             catch (WebException)
             {
@@ -1070,7 +1072,7 @@ namespace FtpTest
         {
             if (grigRow == -1)
                 return;
-            if (dataGridView1.Rows[grigRow].Cells[2].Value.ToString().Contains(sBridevikString))
+            if (grigRow < dataGridView1.RowCount && dataGridView1.Rows[grigRow].Cells[2].Value.ToString().Contains(sBridevikString))
             {              
                 pbIPMCOM.Visible = Enabled;
                 pbIPMBASE.Visible = Enabled;
@@ -1514,10 +1516,9 @@ namespace FtpTest
                         add2Log("File \"" + fileName + "\" has been saved");
                         MessageBox.Show("File \"" + fileName + "\" has been saved");
                     }
-                catch (Exception)
+                catch (Exception ex)
                 {
-
-                       
+                    MessageBox.Show("File \"" + fileName + "\" has not been saved: " + ex.Message);
                 }
             }
             }catch(Exception ex)
