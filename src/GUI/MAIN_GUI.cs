@@ -429,21 +429,23 @@ namespace FtpTest
                 FtpWebRequest ftpRequest = (FtpWebRequest)WebRequest.Create(ParentFolderpath);
                 ftpRequest.Credentials = new NetworkCredential(UserId, Password);
                 ftpRequest.Method = WebRequestMethods.Ftp.ListDirectory;
-                FtpWebResponse ftpResponse = (FtpWebResponse)ftpRequest.GetResponse();
-                Stream responseStream = ftpResponse.GetResponseStream();
-                StreamReader responseStreamReader = new StreamReader(responseStream);
-                List<string> result = new List<string>();
-                line = responseStreamReader.ReadLine();
-                while (!string.IsNullOrEmpty(line))
+                using (FtpWebResponse ftpResponse = (FtpWebResponse)ftpRequest.GetResponse())
                 {
-                    string[] fName = line.Split(new char[] { '/' });
-                    line = fName[fName.Count() - 1];
-
-                    result.Add(line);
+                    Stream responseStream = ftpResponse.GetResponseStream();
+                    StreamReader responseStreamReader = new StreamReader(responseStream);
+                    List<string> result = new List<string>();
                     line = responseStreamReader.ReadLine();
+                    while (!string.IsNullOrEmpty(line))
+                    {
+                        string[] fName = line.Split(new char[] { '/' });
+                        line = fName[fName.Count() - 1];
+
+                        result.Add(line);
+                        line = responseStreamReader.ReadLine();
+                    }
+                    responseStreamReader.Close();
+                    return result;
                 }
-                responseStreamReader.Close();
-                return result;
 
             }
             catch (Exception ex)
@@ -959,17 +961,18 @@ namespace FtpTest
             request.Credentials = credential;
             try
             {
-                FtpWebResponse response = (FtpWebResponse)request.GetResponse();
-                StreamReader reader = new StreamReader(response.GetResponseStream());
-                string line;
-                while ((line = reader.ReadLine()) != null)
+                using (FtpWebResponse response = (FtpWebResponse)request.GetResponse())
+                using (StreamReader reader = new StreamReader(response.GetResponseStream()))
                 {
-                    string[] tokens = line.Split(' ');
-                    fnames.Add(tokens[tokens.Length - 1]);
-                    attribs.Add(tokens[0]);
+                    string line;
+                    while ((line = reader.ReadLine()) != null)
+                    {
+                        // the name, spaces and all, is the ninth field of a listing line
+                        string[] tokens = line.Split(new char[] { ' ' }, 9, StringSplitOptions.RemoveEmptyEntries);
+                        fnames.Add(tokens[tokens.Length - 1]);
+                        attribs.Add(tokens[0]);
+                    }
                 }
-                reader.Close();
-                response.Close();
                 bRes = true;
             }
             catch
@@ -991,23 +994,24 @@ namespace FtpTest
             request.KeepAlive = true;
             try
             {
-                FtpWebResponse response = (FtpWebResponse)request.GetResponse();
-                Stream responseStream = response.GetResponseStream();
-
-                using (FileStream fs = new FileStream(Path.GetFileName(ftpFname), FileMode.Create))
+                using (FtpWebResponse response = (FtpWebResponse)request.GetResponse())
                 {
-                    int bufferSize = 2096;
-                    int readCount;
-                    byte[] buffer = new byte[bufferSize];
+                    Stream responseStream = response.GetResponseStream();
 
-                    readCount = responseStream.Read(buffer, 0, bufferSize);
-                    while (readCount > 0)
+                    using (FileStream fs = new FileStream(Path.GetFileName(ftpFname), FileMode.Create))
                     {
-                        fs.Write(buffer, 0, readCount);
+                        int bufferSize = 2096;
+                        int readCount;
+                        byte[] buffer = new byte[bufferSize];
+
                         readCount = responseStream.Read(buffer, 0, bufferSize);
+                        while (readCount > 0)
+                        {
+                            fs.Write(buffer, 0, readCount);
+                            readCount = responseStream.Read(buffer, 0, bufferSize);
+                        }
                     }
                 }
-                response.Close();
                 bRes = true;
             }
             catch (WebException)

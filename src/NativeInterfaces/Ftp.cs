@@ -25,17 +25,18 @@ public static class Ftp
         request.Credentials = credential;
         try
         {
-            FtpWebResponse response = (FtpWebResponse)request.GetResponse();
-            StreamReader reader = new StreamReader(response.GetResponseStream());
-            string line;
-            while ((line = reader.ReadLine()) != null)
+            using (FtpWebResponse response = (FtpWebResponse)request.GetResponse())
+            using (StreamReader reader = new StreamReader(response.GetResponseStream()))
             {
-                string[] tokens = line.Split(new char[] { ' ' });
-                fnames.Add(tokens[tokens.Length - 1]);
-                attribs.Add(tokens[0]);
+                string line;
+                while ((line = reader.ReadLine()) != null)
+                {
+                    // the name, spaces and all, is the ninth field of a listing line
+                    string[] tokens = line.Split(new char[] { ' ' }, 9, StringSplitOptions.RemoveEmptyEntries);
+                    fnames.Add(tokens[tokens.Length - 1]);
+                    attribs.Add(tokens[0]);
+                }
             }
-            reader.Close();
-            response.Close();
             bGoodFlag = true;
         }
         catch
@@ -117,7 +118,6 @@ public static class Ftp
         try
         {
             ++numFilesUploaded;
-            IPHostEntry thisHost = Dns.EndGetHostEntry(ar);
         }
         catch (Exception e)
         {
@@ -136,24 +136,24 @@ public static class Ftp
         request.KeepAlive = true;
         try
         {
-            FtpWebResponse response = (FtpWebResponse)request.GetResponse();
-            Stream responseStream = response.GetResponseStream();
-
-            // The following streams save the downloaded file to the current directory
-            // but the filename is extracted from the full path name of the file.
-            using (FileStream writeStream = new FileStream(System.IO.Path.GetFileName(fname), FileMode.Create))
+            using (FtpWebResponse response = (FtpWebResponse)request.GetResponse())
             {
-                int Length = 2096;
-                Byte[] buffer = new Byte[Length];
-                int bytesRead = responseStream.Read(buffer, 0, Length);
-                while (bytesRead > 0)
+                Stream responseStream = response.GetResponseStream();
+
+                // The following streams save the downloaded file to the current directory
+                // but the filename is extracted from the full path name of the file.
+                using (FileStream writeStream = new FileStream(System.IO.Path.GetFileName(fname), FileMode.Create))
                 {
-                    writeStream.Write(buffer, 0, bytesRead);
-                    bytesRead = responseStream.Read(buffer, 0, Length);
+                    int Length = 2096;
+                    Byte[] buffer = new Byte[Length];
+                    int bytesRead = responseStream.Read(buffer, 0, Length);
+                    while (bytesRead > 0)
+                    {
+                        writeStream.Write(buffer, 0, bytesRead);
+                        bytesRead = responseStream.Read(buffer, 0, Length);
+                    }
                 }
             }
-
-            response.Close();
             bGoodFlag = true;
         }
         catch (WebException ex)

@@ -125,9 +125,10 @@ public class FtpUdp
 		// Create UPD socket to send/receive messages from LAN.
 		FtpBoardInfo bInfo = new FtpBoardInfo();
 		IPEndPoint ip = new IPEndPoint(IPAddress.Parse(localIP), 25384);
+		UdpClient udp = null;
 		try
 		{
-			UdpClient udp = new UdpClient(ip);
+			udp = new UdpClient(ip);
 			udp.EnableBroadcast = true;
 
 			// send message to LAN
@@ -172,6 +173,8 @@ public class FtpUdp
 		}
 		catch(Exception)
 		{
+			if (udp != null)
+				udp.Close();
 			bInfo.SerialNumber = InvalidSerialNumber;
 		}
 		// if socket error take it as an emtpy serial number - no board connected
@@ -224,6 +227,7 @@ public class FtpUdp
 			sMACAddress = sMACAddress.TrimEnd('-');
 			for (int i = NID_IPADDRESS_ADDR; i < NID_ETHERNETADDRESS_ADDR; i++)
 				sIPAddr += receiveBytes[i].ToString() + ".";
+			sIPAddr = sIPAddr.TrimEnd('.');
 			udp.Close();
 			messageReceived = true;
 		}
