@@ -47,7 +47,7 @@ public class DeviceTests
     {
         bridevik = new StandInDevice("127.1.0.64", "00-02-A2-00-00-64", 40064, true);
         other = new StandInDevice("127.1.0.65", "00-02-A2-00-00-65", 40065, false);
-        webFiles = FormDriver.WebFiles("upgrade", "1.1");
+        webFiles = FormDriver.WebFiles("FtpTest", "1.1"); // kept in a folder named as the program
         form = StartSearching(webFiles, "eth0  ,  127.1.0.1");
     }
 

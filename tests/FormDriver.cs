@@ -14,7 +14,6 @@ public static class FormDriver
 
     public static string TestFolder(string name)
     {
-        // not under a name holding "FtpTest": the upgrade skips such files
         string folder = Path.Combine(Path.GetTempPath(), "bridevik-tests", name);
         if (Directory.Exists(folder))
             Directory.Delete(folder, true);

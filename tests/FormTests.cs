@@ -36,7 +36,7 @@ public class FormTests
     [Test]
     public void FirstStartMovesThePortalFilesBesideTheExeIntoWebFiles()
     {
-        string folder = FormDriver.TestFolder("first-start");
+        string folder = FormDriver.TestFolder("first-start/FtpTest"); // a folder named as the program
         foreach (string file in new[] { "FtpTest.exe", "IPAddressControlLib.dll" })
             File.Copy(Path.Combine(TestContext.CurrentContext.TestDirectory, file), Path.Combine(folder, file));
         File.WriteAllText(Path.Combine(folder, "_VERSION.TXT"), "BRIDEVIK-COM v1.2\r\n");

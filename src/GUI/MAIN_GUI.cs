@@ -137,7 +137,7 @@ namespace FtpTest
                 string[] fileList = Directory.GetFiles(Application.StartupPath);
                 foreach (string file in fileList)
                 {
-                    if ((file.Contains(Application.ProductName) == false) && (file.Contains("IPAddressControlLib") == false))
+                    if ((Path.GetFileName(file).Contains(Application.ProductName) == false) && (Path.GetFileName(file).Contains("IPAddressControlLib") == false))
                     {
                         string fname = Path.GetFileName(file);
                         File.Move(file, sWEBFilesPath + "\\" + fname);
@@ -201,7 +201,7 @@ namespace FtpTest
                             string rootFileLen = file.Substring(From.Length, file.Length - From.Length);
                             string toFile = To + rootFileLen;
                             
-                            if (file.Contains(System.Windows.Forms.Application.ProductName))
+                            if (Path.GetFileName(file).Contains(System.Windows.Forms.Application.ProductName))
                                 continue;
                             bool success = UploadFile1(file, toFile);
 
@@ -262,7 +262,7 @@ namespace FtpTest
                 foreach (var file in files)
                 {
                    
-                    if(file.Contains(System.Windows.Forms.Application.ProductName))
+                    if(Path.GetFileName(file).Contains(System.Windows.Forms.Application.ProductName))
                         continue;
                     int i;
                     string rootFileLen = file.Substring(To.Length + 1, file.Length - To.Length - 1);
