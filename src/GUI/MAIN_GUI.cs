@@ -94,7 +94,7 @@ namespace FtpTest
 
                 
                 float verOfApp = MyFunctions.GetFileVersion(sWEBFilesPath + "\\" + WS_VersionFile);
-                this.Text = this.Text = Application.ProductName + " v" + Application.ProductVersion + "               (Uploading Service Portal v" + verOfApp.ToString() + " )";
+                this.Text = Application.ProductName + " v" + Application.ProductVersion + "               (Uploading Service Portal v" + verOfApp.ToString() + " )";
                 richTxtTerminal.Text = "";
                 
             }
@@ -107,7 +107,7 @@ namespace FtpTest
         {
             try
             {
-                if (keyData == (Keys.RButton | Keys.Space | Keys.Control))
+                if (keyData == (Keys.Control | Keys.PageDown))
                 {
                     debugIsActive = !debugIsActive;
                     richTxtTerminal.Visible = debugIsActive;
@@ -805,7 +805,7 @@ namespace FtpTest
                             gFoundMac.Add(BoardInfo.sMACAddress);
                             if (i > 0)
                                 i--;
-                            if (BoardInfo.SerialNumber != 16777215u)
+                            if (BoardInfo.SerialNumber != FtpUdp.InvalidSerialNumber)
                             {
                                 if(checkIPs(BoardInfo.HilscherIPAddressStr, SourceIPStr))
                                 {

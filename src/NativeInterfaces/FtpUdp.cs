@@ -107,7 +107,7 @@ public class FtpUdp
         pkt.Version = 1000;
         pkt.OpCode = 3;
         pkt.Xid = transXid;
-        pkt.Flags = Pkt_SIZE;
+        pkt.Flags = NID_FLAG_MASTER_IP_ADDRESS | NID_FLAG_MASTER_PORT_NUMBER | NID_FLAG_IP_ADDRESS | NID_FLAG_SERIAL_NUMBER | NID_FLAG_DEVICE_TYPE;
         pkt.MasterIpAddress = nicIP;
         pkt.MasterPortNumber = 25384;
         pkt.IpAddress = svrIP;
