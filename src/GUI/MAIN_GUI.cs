@@ -371,7 +371,6 @@ namespace FtpTest
 
         public static void myFtpWriteCallback(IAsyncResult ar)
         {
-            string state = (string)ar.AsyncState;
             try
             {
                 numFilesUploaded++;
@@ -395,7 +394,6 @@ namespace FtpTest
                 using (FtpWebResponse response = (FtpWebResponse)request.GetResponse())
                 {
                     Stream responseStream = response.GetResponseStream();
-                    string fileName = Path.GetFileName(fname);
                     using (FileStream fs = new FileStream(fname, FileMode.Create))
                     {
                         int bufferSize = 2096;
@@ -489,11 +487,10 @@ namespace FtpTest
             {
                 System.Windows.Forms.Application.DoEvents();
                 string sourceDirectory = sWEBFilesPath;
-                string toDirectory = directory;
 
                 int numFiles = System.IO.Directory.GetFiles(sourceDirectory).Length;
 
-                int numFilesCopied = UploadFile(sourceDirectory, toDirectory);
+                int numFilesCopied = UploadFile(sourceDirectory, directory);
                 if (numFilesCopied == numFiles)
                 {
                     if (VerifyUpgradingFiles() == numFilesCopied)
@@ -531,10 +528,9 @@ namespace FtpTest
             int numFilesverify = 0;
             string verifyDirectory = getFtpDirectory();
             string sourceDirectory = sWEBFilesPath;
-            string toDirectory = verifyDirectory;
             if (verifyDirectory != null)
             {
-                numFilesverify = VerifingFiles(toDirectory, sourceDirectory);
+                numFilesverify = VerifingFiles(verifyDirectory, sourceDirectory);
             }
 
 
@@ -1080,15 +1076,11 @@ namespace FtpTest
             {              
                 pbIPMCOM.Visible = Enabled;
                 pbIPMBASE.Visible = Enabled;
-                pbIPMCOM.Visible = Enabled;
-                pbIPMBASE.Visible = Enabled;
                 lblBridevikBaseSn.Visible = Enabled;
                 lblBridevikComSn.Visible = Enabled;
             }
             else
             {
-                pbIPMCOM.Visible = false;
-                pbIPMBASE.Visible = false;
                 pbIPMCOM.Visible = false;
                 pbIPMBASE.Visible = false;
                 lblBridevikBaseSn.Visible = false;

@@ -114,7 +114,6 @@ public static class Ftp
     }
     public static void myFtpWriteCallback(IAsyncResult ar)
     {
-        string guid = (string)ar.AsyncState;
         try
         {
             ++numFilesUploaded;
