@@ -64,7 +64,7 @@ namespace FtpTest
             grdHilDType_Col
         }
         uint transXid = (uint)random.Next();
-        int grigRow = -1;
+        int gridRow = -1;
 
         byte[] rb = new byte[256];
 
@@ -198,8 +198,8 @@ namespace FtpTest
                     {
                         try
                         {
-                            string rootFileLen = file.Substring(From.Length, file.Length - From.Length);
-                            string toFile = To + rootFileLen;
+                            string relativeFileName = file.Substring(From.Length, file.Length - From.Length);
+                            string toFile = To + relativeFileName;
                             
                             if (Path.GetFileName(file).Contains(System.Windows.Forms.Application.ProductName))
                                 continue;
@@ -209,7 +209,7 @@ namespace FtpTest
                             {
                                 numFilesCopied++;
                                 addStatus(numFilesCopied.ToString() + "/" + files.Length + " Copy  Passed");
-                                add2Log(numFilesCopied.ToString() + "/" + files.Length + " " + rootFileLen + " Copied", ADD_TO_MON_TYPE.PASSED);
+                                add2Log(numFilesCopied.ToString() + "/" + files.Length + " " + relativeFileName + " Copied", ADD_TO_MON_TYPE.PASSED);
                                 Application.DoEvents();
 
                             }
@@ -246,7 +246,7 @@ namespace FtpTest
 
         private int VerifingFiles(string From, string To)
         {
-            ushort numFilesCopied = 0;
+            ushort numFilesVerified = 0;
             string[] files = System.IO.Directory.GetFiles(To);
 
             pbVerifing.Maximum = files.Length;
@@ -265,52 +265,52 @@ namespace FtpTest
                     if(Path.GetFileName(file).Contains(System.Windows.Forms.Application.ProductName))
                         continue;
                     int i;
-                    string rootFileLen = file.Substring(To.Length + 1, file.Length - To.Length - 1);
+                    string relativeFileName = file.Substring(To.Length + 1, file.Length - To.Length - 1);
                     for (i = 0; i < 10; i++)
                     {
-                        bool success = DownloadFile(From + rootFileLen, CompareDirectory + "\\" + rootFileLen);
+                        bool success = DownloadFile(From + relativeFileName, CompareDirectory + "\\" + relativeFileName);
                         if (success == true)
                         {
-                            add2Log(rootFileLen + " Download after " + i.ToString() + " Trying", ADD_TO_MON_TYPE.GUIDE);
+                            add2Log(relativeFileName + " Download after " + i.ToString() + " Trying", ADD_TO_MON_TYPE.GUIDE);
                             break;
 
                         }
                        System.Threading.Thread.Sleep(50);
                     }
 
-                    if (File.Exists(CompareDirectory + "\\" + rootFileLen))
+                    if (File.Exists(CompareDirectory + "\\" + relativeFileName))
                     {
-                        bool isEqual = MyFunctions.FileCompare(To + "\\" + rootFileLen, CompareDirectory + "\\" + rootFileLen);
+                        bool isEqual = MyFunctions.FileCompare(To + "\\" + relativeFileName, CompareDirectory + "\\" + relativeFileName);
                         if (isEqual == true)
                         {
-                            numFilesCopied++;
-                            addStatus(numFilesCopied.ToString() + "/" + files.Length + ". Verify  Passed");
-                            add2Log(numFilesCopied.ToString() + ". Verify " + rootFileLen + " Passed", ADD_TO_MON_TYPE.GUIDE);
+                            numFilesVerified++;
+                            addStatus(numFilesVerified.ToString() + "/" + files.Length + ". Verify  Passed");
+                            add2Log(numFilesVerified.ToString() + ". Verify " + relativeFileName + " Passed", ADD_TO_MON_TYPE.GUIDE);
                         }
                         else
                         {
 
                             pbVerifing.BackColor = System.Drawing.Color.Red;
-                            addStatus(numFilesCopied.ToString() + "/" + files.Length + ". Verify  Failed Verifying");
-                            add2Log(numFilesCopied.ToString() + ". Verify " + rootFileLen + " Failed Verifying", ADD_TO_MON_TYPE.GUIDE);
+                            addStatus(numFilesVerified.ToString() + "/" + files.Length + ". Verify  Failed Verifying");
+                            add2Log(numFilesVerified.ToString() + ". Verify " + relativeFileName + " Failed Verifying", ADD_TO_MON_TYPE.GUIDE);
                             MessageBox.Show("Verify failed – please press \"Upgrade\" button again.", "Verify Failed", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                            return numFilesCopied;
+                            return numFilesVerified;
                         }
                     }
                     else
                     {
                         pbVerifing.BackColor = System.Drawing.Color.Red;
-                        addStatus(numFilesCopied.ToString() + "/" + files.Length + ". Verify  Failed Downloading");
-                        add2Log(numFilesCopied.ToString() + ". Verify " + rootFileLen + " Failed Downloading", ADD_TO_MON_TYPE.GUIDE);
+                        addStatus(numFilesVerified.ToString() + "/" + files.Length + ". Verify  Failed Downloading");
+                        add2Log(numFilesVerified.ToString() + ". Verify " + relativeFileName + " Failed Downloading", ADD_TO_MON_TYPE.GUIDE);
                         MessageBox.Show("Verify failed – please press \"Upgrade\" button again.", "Verify Failed", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                        return numFilesCopied;
+                        return numFilesVerified;
                     }
 
                     if(pbVerifing.Value < pbVerifing.Maximum)
                         pbVerifing.Value++;
                     Application.DoEvents();
                 }
-                pbVerifing.Value = numFilesCopied;
+                pbVerifing.Value = numFilesVerified;
             }
             catch (Exception ex)
             {
@@ -319,7 +319,7 @@ namespace FtpTest
             }
             add2Log("Verifying End", ADD_TO_MON_TYPE.GUIDE);
             Application.DoEvents();
-            return numFilesCopied;
+            return numFilesVerified;
         }
 
         public static bool UploadFile1(string localFName, string remoteFName)
@@ -525,16 +525,16 @@ namespace FtpTest
 
         private int VerifyUpgradingFiles()
         {
-            int numFilesverify = 0;
+            int numFilesVerified = 0;
             string verifyDirectory = getFtpDirectory();
             string sourceDirectory = sWEBFilesPath;
             if (verifyDirectory != null)
             {
-                numFilesverify = VerifingFiles(verifyDirectory, sourceDirectory);
+                numFilesVerified = VerifingFiles(verifyDirectory, sourceDirectory);
             }
 
 
-            return numFilesverify;
+            return numFilesVerified;
         }
 
         string ReadFtpFile(string remoteDir)
@@ -1070,9 +1070,9 @@ namespace FtpTest
 
         private void EnabledDisableDevice(bool Enabled)
         {
-            if (grigRow == -1)
+            if (gridRow == -1)
                 return;
-            if (grigRow < dataGridView1.RowCount && dataGridView1.Rows[grigRow].Cells[2].Value.ToString().Contains(sBridevikString))
+            if (gridRow < dataGridView1.RowCount && dataGridView1.Rows[gridRow].Cells[2].Value.ToString().Contains(sBridevikString))
             {              
                 pbIPMCOM.Visible = Enabled;
                 pbIPMBASE.Visible = Enabled;
@@ -1334,15 +1334,15 @@ namespace FtpTest
                     string[] StrSplit = str.Split(new char[] { '[' });
                     if (StrSplit.Length >= 1)
                     {
-                        string[] startEnd = StrSplit[1].Split(new char[] { ',' });
-                        startEnd[startEnd.Length - 1] = startEnd[startEnd.Length - 1].TrimEnd(new char[] { '}' });
-                        startEnd[startEnd.Length - 1] = startEnd[startEnd.Length - 1].TrimEnd(new char[] { ']' });
+                        string[] values = StrSplit[1].Split(new char[] { ',' });
+                        values[values.Length - 1] = values[values.Length - 1].TrimEnd(new char[] { '}' });
+                        values[values.Length - 1] = values[values.Length - 1].TrimEnd(new char[] { ']' });
 
-                        WORDS = new ushort[startEnd.Length];
+                        WORDS = new ushort[values.Length];
 
-                        for (int i = 0; i < startEnd.Length; i++)
+                        for (int i = 0; i < values.Length; i++)
                         {
-                            WORDS[i] = Convert.ToUInt16(startEnd[i]);
+                            WORDS[i] = Convert.ToUInt16(values[i]);
                             retStr += (WORDS[i] & 0xFF).ToString("X2");
                             retStr += " ";
                             retStr += (WORDS[i] >> 8).ToString("X2");
@@ -1418,8 +1418,8 @@ namespace FtpTest
                     dataGridView1.Rows[e.RowIndex].Selected = true;
                     Application.DoEvents();
 
-                    grigRow = e.RowIndex;
-                    selectDevice(grigRow);
+                    gridRow = e.RowIndex;
+                    selectDevice(gridRow);
                     return;
 
                 }
