@@ -137,9 +137,9 @@ namespace FtpTest
                 string[] fileList = Directory.GetFiles(Application.StartupPath);
                 foreach (string file in fileList)
                 {
-                    if ((Path.GetFileName(file).Contains(Application.ProductName) == false) && (Path.GetFileName(file).Contains("IPAddressControlLib") == false))
+                    string fname = Path.GetFileName(file);
+                    if ((fname.Contains(Application.ProductName) == false) && (fname.Contains("IPAddressControlLib") == false))
                     {
-                        string fname = Path.GetFileName(file);
                         File.Move(file, sWEBFilesPath + "\\" + fname);
                     }
 
